@@ -54,31 +54,31 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     // no bytes for field 1.
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     flag = sirvivalData.SoundOn;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     int num = sirvivalData.CurrentGameVersion;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     num = sirvivalData.SelectedLevel;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     num = sirvivalData.SelectedField;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     System.Collections.Generic.HashSet<System.Int32 >  fieldUnlockSeen = sirvivalData.FieldUnlockSeen;
@@ -89,7 +89,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
       // byte while still reading back to the same contents.
       foreach(int i in hashSetInstance)
       {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, protoWriter);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, protoWriter);
         ProtoBuf.ProtoWriter.WriteInt32(i, protoWriter);
       }
     }
@@ -100,32 +100,32 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
       for(int i = 0; i < listInstance.Count; ++i)
       {
         int j = (int)listInstance[i];
-        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, protoWriter);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, protoWriter);
         ProtoBuf.ProtoWriter.WriteInt32(j, protoWriter);
       }
     }
     flag = sirvivalData.invertControl;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     num = sirvivalData.totalCoins;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     num = sirvivalData.totalTokens;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     num = sirvivalData.totalLives;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     System.Collections.Generic.List<System.String >  seenCutScenes = sirvivalData.SeenCutScenes;
@@ -159,7 +159,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
       for(int i = 0; i < listInstance.Count; ++i)
       {
         int j = (int)listInstance[i];
-        ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Varint, protoWriter);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, protoWriter);
         ProtoBuf.ProtoWriter.WriteInt32(j, protoWriter);
       }
     }
@@ -268,7 +268,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
       System.Collections.Generic.HashSet<System.Int32 >  hashSetInstance = unlockedItems;
       foreach(int i in hashSetInstance)
       {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Varint, protoWriter);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Variant, protoWriter);
         ProtoBuf.ProtoWriter.WriteInt32(i, protoWriter);
       }
     }
@@ -299,7 +299,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
       for(int i = 0; i < listInstance.Count; ++i)
       {
         int j = (int)listInstance[i];
-        ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Varint, protoWriter);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Variant, protoWriter);
         ProtoBuf.ProtoWriter.WriteInt32(j, protoWriter);
       }
     }
@@ -308,7 +308,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     long num2 = sirvivalData.RentExpirationTime;
     if(num2 != default(long))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(27, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(27, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt64(num2, protoWriter);
     }
     string s2 = sirvivalData.CurrentHelmetID;
@@ -356,7 +356,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     int j2 = sirvivalData.Version;
     if(j2 != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(34, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(34, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(j2, protoWriter);
     }
     Shop.BugabooStealAction currentBugabooSearch = sirvivalData.CurrentBugabooSearch;
@@ -436,7 +436,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           else
           {
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
-            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, protoReader))
+            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, protoReader))
               oldFieldUnlockSeen.Add(protoReader.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
@@ -466,7 +466,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           else
           {
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
-            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, protoReader))
+            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, protoReader))
               oldFieldsUnlockedForToken.Add(protoReader.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
@@ -564,7 +564,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           else
           {
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
-            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, protoReader))
+            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, protoReader))
               oldTutorialSequences.Add(protoReader.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
@@ -811,7 +811,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           else
           {
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
-            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, protoReader))
+            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, protoReader))
               oldUnlockedItems.Add(protoReader.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
@@ -872,7 +872,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           else
           {
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
-            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, protoReader))
+            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, protoReader))
               oldFoundItems.Add(protoReader.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
@@ -1002,20 +1002,20 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     num = bugabooStealActionBag.Index;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     bool flag;
     flag = bugabooStealActionBag.Claimed;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     flag = bugabooStealActionBag.Purchased;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     Shop.Price price = bugabooStealActionBag.Price;
@@ -1029,7 +1029,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     num = bugabooStealActionBag.RType;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     Shop.PurchasedItem itemReward = bugabooStealActionBag.itemReward;
@@ -1157,33 +1157,33 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     num = bugabooStealAction.BagLevel;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     long num2;
     num2 = bugabooStealAction.FinishTime;
     if(num2 != default(long))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt64(num2, protoWriter);
     }
     bool flag;
     flag = bugabooStealAction.Started;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     flag = bugabooStealAction.Checked;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     num = bugabooStealAction.TargetID;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     Shop.BugabooStealActionBag[] bags = bugabooStealAction.Bags;
@@ -1293,14 +1293,14 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     flag = rent.Active;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     int num;
     num = rent.UsesLeft;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
   }
@@ -1340,26 +1340,26 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     flag = stolen.Active;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     long num;
     num = stolen.FinishTime;
     if(num != default(long))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt64(num, protoWriter);
     }
     flag = stolen.TimerStarted;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     num = stolen.TotalTime;
     if(num != default(long))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt64(num, protoWriter);
     }
   }
@@ -1415,13 +1415,13 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     num = purchasedItem.ItemID;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     num = purchasedItem.Level;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     Shop.Rent rented = purchasedItem.Rented;
@@ -1479,14 +1479,14 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     num3 = purchasedItem.RepairFinishTime;
     if(num3 != default(long))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt64(num3, protoWriter);
     }
     bool flag;
     flag = purchasedItem.NewlyPurchased;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
   }
@@ -1645,7 +1645,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     // The currency is written unconditionally, even for Token (0), unlike the other fields, which
     // are left out when they hold their default. A Price with no header 1 still reads back as
     // whatever Type the constructor gives it.
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
     switch(type)
     {
       case Shop.Currency.Token:
@@ -1675,7 +1675,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     num4 = price.Amount;
     if(num4 != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num4, protoWriter);
     }
     string realPriceID;
@@ -1764,13 +1764,13 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     flag = repairingItem.ReEquip;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     flag = repairingItem.Seen;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
   }
@@ -1815,13 +1815,13 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     num = tileMapState.Field;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     num = tileMapState.Level;
     if(num != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     System.Collections.Generic.Dictionary<System.String , System.Int32 >  interactedObjectsName = tileMapState.InteractedObjectsName;
@@ -2012,39 +2012,39 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     num = tileMapStat.StartTime;
     if(num != default(long))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt64(num, protoWriter);
     }
     long num2;
     num2 = tileMapStat.EndTime;
     if(num2 != default(long))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt64(num2, protoWriter);
     }
     int num3;
     num3 = tileMapStat.Coins;
     if(num3 != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num3, protoWriter);
     }
     num3 = tileMapStat.Tokens;
     if(num3 != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num3, protoWriter);
     }
     num3 = tileMapStat.Item;
     if(num3 != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num3, protoWriter);
     }
     num3 = tileMapStat.LifeLoss;
     if(num3 != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num3, protoWriter);
     }
     float num5;
@@ -2058,19 +2058,19 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     flag = tileMapStat.FriendlyBeaten;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     flag = tileMapStat.BugabooFound;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     flag = tileMapStat.ChestFound;
     if(flag)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteBoolean(flag, protoWriter);
     }
     bool[] mapSpecific = tileMapStat.MapSpecific;
@@ -2083,14 +2083,14 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         bool val = mapSpecific[i];
         // Every element is written, false ones included. Because of that, the array length and
         // positions survive a round trip: [true, false, false] reads back as three entries.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, protoWriter);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, protoWriter);
         ProtoBuf.ProtoWriter.WriteBoolean(val, protoWriter);
       }
     }
     num3 = tileMapStat.ContinueUsed;
     if(num3 != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, protoWriter);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, protoWriter);
       ProtoBuf.ProtoWriter.WriteInt32(num3, protoWriter);
     }
   }
@@ -2168,7 +2168,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           else
           {
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
-            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, protoReader))
+            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, protoReader))
               list.Add(protoReader.ReadBoolean());
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
@@ -2199,10 +2199,10 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     int a = keyValuePair.Key;
     // Both key and value are always written, even when they are 0, so a pair of (0, 0) still
     // produces two fields.
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
     ProtoBuf.ProtoWriter.WriteInt32(a, protoWriter);
     int b = keyValuePair.Value;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
     ProtoBuf.ProtoWriter.WriteInt32(b, protoWriter);
   }
   
@@ -2242,7 +2242,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
       ProtoBuf.ProtoWriter.WriteString(a, protoWriter);
     }
     int b = keyValuePair.Value;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
     ProtoBuf.ProtoWriter.WriteInt32(b, protoWriter);
   }
   
@@ -2328,7 +2328,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
   
   private static void Write(Shop.Currency currency, ProtoBuf.ProtoWriter protoWriter)
   {
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
     switch(currency)
     {
       case Shop.Currency.Token:

@@ -1,0 +1,6 @@
+public class RepairingItem
+{
+    public string ID;
+    public bool ReEquip;
+    public bool Seen;
+}

@@ -1,0 +1,8 @@
+namespace Shop
+{
+    public class Rent
+    {
+        public bool Active;
+        public int UsesLeft;
+    }
+}
