@@ -17,7 +17,7 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
-            foreach (UnityAction listener in this.listeners.ToArray())
+            foreach (UnityAction listener in this.listeners)
             {
                 listener();
             }
