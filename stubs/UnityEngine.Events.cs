@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.Events: an event that calls its listeners in the order they
-// were added.
+// were added; one added while it fires runs from the next call, as in Unity.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -17,7 +17,7 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
-            foreach (UnityAction listener in this.listeners)
+            foreach (UnityAction listener in this.listeners.ToArray())
             {
                 listener();
             }

@@ -39,6 +39,11 @@ public class SwitchToggleTests
         Assert.False(this.toggle.IsOn);
         Assert.Same(this.toggle.OffSprite, image.sprite);
         Assert.Equal((1, 1), (this.enabled, this.disabled));
+
+        // A listener may add another while the event fires; the new one runs from the next click.
+        this.toggle.OnEnabled.AddListener(() => this.toggle.OnEnabled.AddListener(() => this.enabled++));
+        this.toggle.OnPointerClick(new PointerEventData());
+        Assert.Equal((2, 1), (this.enabled, this.disabled));
     }
 
     [Fact]
