@@ -84,10 +84,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.HashSet<System.Int32 >  fieldUnlockSeen = sirvivalData.FieldUnlockSeen;
     if(fieldUnlockSeen != default(System.Collections.Generic.HashSet<System.Int32 > ))
     {
-      System.Collections.Generic.HashSet<System.Int32 >  hashSetInstance = fieldUnlockSeen;
       // HashSet enumeration order is not defined, so two saves of equal sets can differ byte for
       // byte while still reading back to the same contents.
-      foreach(int i in hashSetInstance)
+      foreach(int i in fieldUnlockSeen)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, protoWriter);
         ProtoBuf.ProtoWriter.WriteInt32(i, protoWriter);
@@ -96,10 +95,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<System.Int32 >  fieldsUnlockedForToken = sirvivalData.FieldsUnlockedForToken;
     if(fieldsUnlockedForToken != default(System.Collections.Generic.List<System.Int32 > ))
     {
-      System.Collections.Generic.List<System.Int32 >  listInstance = fieldsUnlockedForToken;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < fieldsUnlockedForToken.Count; ++i)
       {
-        int j = (int)listInstance[i];
+        int j = fieldsUnlockedForToken[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, protoWriter);
         ProtoBuf.ProtoWriter.WriteInt32(j, protoWriter);
       }
@@ -131,10 +129,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<System.String >  seenCutScenes = sirvivalData.SeenCutScenes;
     if(seenCutScenes != default(System.Collections.Generic.List<System.String > ))
     {
-      System.Collections.Generic.List<System.String >  listInstance = seenCutScenes;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < seenCutScenes.Count; ++i)
       {
-        string s = (string)listInstance[i];
+        string s = seenCutScenes[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.ProtoWriter.WriteString(s, protoWriter);
       }
@@ -142,8 +139,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.Dictionary<System.Int32 , System.Int32 >  achievementTypeCount = sirvivalData.AchievementTypeCount;
     if(achievementTypeCount != default(System.Collections.Generic.Dictionary<System.Int32 , System.Int32 >))
     {
-      System.Collections.Generic.Dictionary<System.Int32 , System.Int32 >  dictInstance = achievementTypeCount;
-      foreach(System.Collections.Generic.KeyValuePair<System.Int32 , System.Int32 > kvp in dictInstance)
+      foreach(System.Collections.Generic.KeyValuePair<System.Int32 , System.Int32 > kvp in achievementTypeCount)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.String, protoWriter);
         // A pair is a value type, so no object instance is passed for the writer to track.
@@ -155,10 +151,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<System.Int32 >  tutorialSequences = sirvivalData.TutorialSequences;
     if(tutorialSequences != default(System.Collections.Generic.List<System.Int32 > ))
     {
-      System.Collections.Generic.List<System.Int32 >  listInstance = tutorialSequences;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < tutorialSequences.Count; ++i)
       {
-        int j = (int)listInstance[i];
+        int j = tutorialSequences[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, protoWriter);
         ProtoBuf.ProtoWriter.WriteInt32(j, protoWriter);
       }
@@ -166,8 +161,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.Dictionary<System.String , System.Int32 >  keyMapping = sirvivalData.KeyMapping;
     if(keyMapping != default(System.Collections.Generic.Dictionary<System.String , System.Int32 >))
     {
-      System.Collections.Generic.Dictionary<System.String , System.Int32 >  dictInstance = keyMapping;
-      foreach(System.Collections.Generic.KeyValuePair<System.String , System.Int32 > kvp in dictInstance)
+      foreach(System.Collections.Generic.KeyValuePair<System.String , System.Int32 > kvp in keyMapping)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, protoWriter);
@@ -178,8 +172,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.HashSet<System.String >  customInteractions = sirvivalData.CustomInteractions;
     if(customInteractions != default(System.Collections.Generic.HashSet<System.String > ))
     {
-      System.Collections.Generic.HashSet<System.String >  hashSetInstance = customInteractions;
-      foreach(string s in hashSetInstance)
+      foreach(string s in customInteractions)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.ProtoWriter.WriteString(s, protoWriter);
@@ -188,8 +181,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.Dictionary<System.String , TileMapState >  States = sirvivalData.states;
     if(States != default(System.Collections.Generic.Dictionary<System.String , TileMapState >))
     {
-      System.Collections.Generic.Dictionary<System.String , TileMapState >  dictInstance = States;
-      foreach(System.Collections.Generic.KeyValuePair<System.String , TileMapState > kvp in dictInstance)
+      foreach(System.Collections.Generic.KeyValuePair<System.String , TileMapState > kvp in States)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, protoWriter);
@@ -200,10 +192,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<Shop.PurchasedItem >  purchasedItems = sirvivalData.PurchasedItems;
     if(purchasedItems != default(System.Collections.Generic.List<Shop.PurchasedItem> ))
     {
-      System.Collections.Generic.List<Shop.PurchasedItem >  listInstance = purchasedItems;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < purchasedItems.Count; ++i)
       {
-        Shop.PurchasedItem local = (Shop.PurchasedItem)listInstance[i];
+        Shop.PurchasedItem local = purchasedItems[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(local, protoWriter);
         Write(local, protoWriter);
@@ -213,10 +204,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<Shop.PurchasedItem >  rentedItems = sirvivalData.RentedItems;
     if(rentedItems != default(System.Collections.Generic.List<Shop.PurchasedItem> ))
     {
-      System.Collections.Generic.List<Shop.PurchasedItem >  listInstance = rentedItems;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < rentedItems.Count; ++i)
       {
-        Shop.PurchasedItem local = (Shop.PurchasedItem)listInstance[i];
+        Shop.PurchasedItem local = rentedItems[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(local, protoWriter);
         Write(local, protoWriter);
@@ -226,10 +216,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<Shop.PurchasedItem >  stolenItems = sirvivalData.StolenItems;
     if(stolenItems != default(System.Collections.Generic.List<Shop.PurchasedItem> ))
     {
-      System.Collections.Generic.List<Shop.PurchasedItem >  listInstance = stolenItems;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < stolenItems.Count; ++i)
       {
-        Shop.PurchasedItem local = (Shop.PurchasedItem)listInstance[i];
+        Shop.PurchasedItem local = stolenItems[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(local, protoWriter);
         Write(local, protoWriter);
@@ -239,10 +228,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<Shop.PurchasedItem >  availableRentItems = sirvivalData.AvailableRentItems;
     if(availableRentItems != default(System.Collections.Generic.List<Shop.PurchasedItem> ))
     {
-      System.Collections.Generic.List<Shop.PurchasedItem >  listInstance = availableRentItems;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < availableRentItems.Count; ++i)
       {
-        Shop.PurchasedItem local = (Shop.PurchasedItem)listInstance[i];
+        Shop.PurchasedItem local = availableRentItems[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(local, protoWriter);
         Write(local, protoWriter);
@@ -252,10 +240,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<Shop.PurchasedItem >  alwaysOnItems = sirvivalData.AlwaysOnItems;
     if(alwaysOnItems != default(System.Collections.Generic.List<Shop.PurchasedItem> ))
     {
-      System.Collections.Generic.List<Shop.PurchasedItem >  listInstance = alwaysOnItems;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < alwaysOnItems.Count; ++i)
       {
-        Shop.PurchasedItem local = (Shop.PurchasedItem)listInstance[i];
+        Shop.PurchasedItem local = alwaysOnItems[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(local, protoWriter);
         Write(local, protoWriter);
@@ -265,8 +252,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.HashSet<System.Int32 >  unlockedItems = sirvivalData.UnlockedItems;
     if(unlockedItems != default(System.Collections.Generic.HashSet<System.Int32 > ))
     {
-      System.Collections.Generic.HashSet<System.Int32 >  hashSetInstance = unlockedItems;
-      foreach(int i in hashSetInstance)
+      foreach(int i in unlockedItems)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Variant, protoWriter);
         ProtoBuf.ProtoWriter.WriteInt32(i, protoWriter);
@@ -275,8 +261,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.HashSet<System.String >  damagedItemsSeen = sirvivalData.DamagedItemsSeen;
     if(damagedItemsSeen != default(System.Collections.Generic.HashSet<System.String > ))
     {
-      System.Collections.Generic.HashSet<System.String >  hashSetInstance = damagedItemsSeen;
-      foreach(string s in hashSetInstance)
+      foreach(string s in damagedItemsSeen)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(24, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.ProtoWriter.WriteString(s, protoWriter);
@@ -285,8 +270,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.HashSet<System.String >  seenItemsDescriptions = sirvivalData.SeenItemsDescriptions;
     if(seenItemsDescriptions != default(System.Collections.Generic.HashSet<System.String > ))
     {
-      System.Collections.Generic.HashSet<System.String >  hashSetInstance = seenItemsDescriptions;
-      foreach(string s in hashSetInstance)
+      foreach(string s in seenItemsDescriptions)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.ProtoWriter.WriteString(s, protoWriter);
@@ -295,10 +279,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<System.Int32 >  foundItems = sirvivalData.FoundItems;
     if(foundItems != default(System.Collections.Generic.List<System.Int32 > ))
     {
-      System.Collections.Generic.List<System.Int32 >  listInstance = foundItems;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < foundItems.Count; ++i)
       {
-        int j = (int)listInstance[i];
+        int j = foundItems[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Variant, protoWriter);
         ProtoBuf.ProtoWriter.WriteInt32(j, protoWriter);
       }
@@ -346,8 +329,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.HashSet<System.String >  completedAchievements = sirvivalData.CompletedAchievements;
     if(completedAchievements != default(System.Collections.Generic.HashSet<System.String > ))
     {
-      System.Collections.Generic.HashSet<System.String >  hashSetInstance = completedAchievements;
-      foreach(string s in hashSetInstance)
+      foreach(string s in completedAchievements)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(33, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.ProtoWriter.WriteString(s, protoWriter);
@@ -443,9 +425,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           // The reference comparison tells whether a fresh set had to be created. If the object
           // already had a set, it was filled in place and the property is not assigned again. The
           // property is only set when it was null before reading.
-          object newFieldUnlockSeen = (object)oldFieldUnlockSeenForUpdate == (object)oldFieldUnlockSeen ? null : oldFieldUnlockSeen;
+          System.Collections.Generic.HashSet<System.Int32 >  newFieldUnlockSeen = oldFieldUnlockSeenForUpdate == oldFieldUnlockSeen ? null : oldFieldUnlockSeen;
           if(newFieldUnlockSeen != default(System.Collections.Generic.HashSet<System.Int32 >))
-            sirvivalData.FieldUnlockSeen = (System.Collections.Generic.HashSet<System.Int32 >)newFieldUnlockSeen;
+            sirvivalData.FieldUnlockSeen = newFieldUnlockSeen;
         }
         continue;
         case 7:
@@ -470,9 +452,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
               oldFieldsUnlockedForToken.Add(protoReader.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
-          object newFieldsUnlockedForToken = (object)oldFieldsUnlockedForTokenForUpdate == (object)oldFieldsUnlockedForToken ? null : oldFieldsUnlockedForToken;
+          System.Collections.Generic.List<System.Int32 >  newFieldsUnlockedForToken = oldFieldsUnlockedForTokenForUpdate == oldFieldsUnlockedForToken ? null : oldFieldsUnlockedForToken;
           if(newFieldsUnlockedForToken != default(System.Collections.Generic.List<System.Int32 >))
-            sirvivalData.FieldsUnlockedForToken = (System.Collections.Generic.List<System.Int32 >)newFieldsUnlockedForToken;
+            sirvivalData.FieldsUnlockedForToken = newFieldsUnlockedForToken;
         }
         continue;
         case 8:
@@ -509,9 +491,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           do
             oldSeenCutScenes.Add(protoReader.ReadString());
           while(protoReader.TryReadFieldHeader(fieldNum));
-          object newSeenCutScenes = (object)oldSeenCutScenesForUpdate == (object)oldSeenCutScenes ? null : oldSeenCutScenes;
+          System.Collections.Generic.List<System.String >  newSeenCutScenes = oldSeenCutScenesForUpdate == oldSeenCutScenes ? null : oldSeenCutScenes;
           if(newSeenCutScenes != default(System.Collections.Generic.List<System.String >))
-            sirvivalData.SeenCutScenes = (System.Collections.Generic.List<System.String >)newSeenCutScenes;
+            sirvivalData.SeenCutScenes = newSeenCutScenes;
         }
         continue;
         case 13:
@@ -541,9 +523,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             // overwriting the earlier value.
             collection.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newAchievementTypeCount = (object)oldAchievementTypeCountForUpdate == (object)oldAchievementTypeCount ? null : oldAchievementTypeCount;
+          System.Collections.Generic.Dictionary<System.Int32 , System.Int32 >  newAchievementTypeCount = oldAchievementTypeCountForUpdate == oldAchievementTypeCount ? null : oldAchievementTypeCount;
           if(newAchievementTypeCount != default(System.Collections.Generic.Dictionary<System.Int32 , System.Int32 >))
-            sirvivalData.AchievementTypeCount = (System.Collections.Generic.Dictionary<System.Int32 , System.Int32 >)newAchievementTypeCount;
+            sirvivalData.AchievementTypeCount = newAchievementTypeCount;
         }
         continue;
         case 14:
@@ -568,9 +550,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
               oldTutorialSequences.Add(protoReader.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
-          object newTutorialSequences = (object)oldTutorialSequencesForUpdate == (object)oldTutorialSequences ? null : oldTutorialSequences;
+          System.Collections.Generic.List<System.Int32 >  newTutorialSequences = oldTutorialSequencesForUpdate == oldTutorialSequences ? null : oldTutorialSequences;
           if(newTutorialSequences != default(System.Collections.Generic.List<System.Int32 >))
-            sirvivalData.TutorialSequences = (System.Collections.Generic.List<System.Int32 >)newTutorialSequences;
+            sirvivalData.TutorialSequences = newTutorialSequences;
         }
         continue;
         case 15:
@@ -597,9 +579,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             }
             collection.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newKeyMapping = (object)oldKeyMappingForUpdate == (object)oldKeyMapping ? null : oldKeyMapping;
+          System.Collections.Generic.Dictionary<System.String , System.Int32 >  newKeyMapping = oldKeyMappingForUpdate == oldKeyMapping ? null : oldKeyMapping;
           if(newKeyMapping != default(System.Collections.Generic.Dictionary<System.String , System.Int32 >))
-            sirvivalData.KeyMapping = (System.Collections.Generic.Dictionary<System.String , System.Int32 >)newKeyMapping;
+            sirvivalData.KeyMapping = newKeyMapping;
         }
         continue;
         case 16:
@@ -614,9 +596,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           do
             oldCustomInteractions.Add(protoReader.ReadString());
           while(protoReader.TryReadFieldHeader(fieldNum));
-          object newCustomInteractions = (object)oldCustomInteractionsForUpdate == (object)oldCustomInteractions ? null : oldCustomInteractions;
+          System.Collections.Generic.HashSet<System.String >  newCustomInteractions = oldCustomInteractionsForUpdate == oldCustomInteractions ? null : oldCustomInteractions;
           if(newCustomInteractions != default(System.Collections.Generic.HashSet<System.String >))
-            sirvivalData.CustomInteractions = (System.Collections.Generic.HashSet<System.String >)newCustomInteractions;
+            sirvivalData.CustomInteractions = newCustomInteractions;
         }
         continue;
         case 17:
@@ -643,9 +625,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             }
             collection.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newStates = (object)oldStatesForUpdate == (object)oldStates ? null : oldStates;
+          System.Collections.Generic.Dictionary<System.String , TileMapState >  newStates = oldStatesForUpdate == oldStates ? null : oldStates;
           if(newStates != default(System.Collections.Generic.Dictionary<System.String , TileMapState >))
-            sirvivalData.states = (System.Collections.Generic.Dictionary<System.String , TileMapState >)newStates;
+            sirvivalData.states = newStates;
         }
         continue;
         case 18:
@@ -659,7 +641,6 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           int fieldNum = protoReader.FieldNumber;
           do
           {
-            System.Collections.Generic.List<Shop.PurchasedItem >  list = oldPurchasedItems;
             Shop.PurchasedItem item = default(Shop.PurchasedItem);
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
             try
@@ -670,11 +651,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
               ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
             }
-            list.Add(item);
+            oldPurchasedItems.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newPurchasedItems = (object)oldPurchasedItemsForUpdate == (object)oldPurchasedItems ? null : oldPurchasedItems;
+          System.Collections.Generic.List<Shop.PurchasedItem >  newPurchasedItems = oldPurchasedItemsForUpdate == oldPurchasedItems ? null : oldPurchasedItems;
           if(newPurchasedItems != default(System.Collections.Generic.List<Shop.PurchasedItem >))
-            sirvivalData.PurchasedItems = (System.Collections.Generic.List<Shop.PurchasedItem >)newPurchasedItems;
+            sirvivalData.PurchasedItems = newPurchasedItems;
         }
         continue;
         case 19:
@@ -688,7 +669,6 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           int fieldNum = protoReader.FieldNumber;
           do
           {
-            System.Collections.Generic.List<Shop.PurchasedItem >  list = oldRentedItems;
             Shop.PurchasedItem item = default(Shop.PurchasedItem);
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
             try
@@ -699,11 +679,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
               ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
             }
-            list.Add(item);
+            oldRentedItems.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newRentedItems = (object)oldRentedItemsForUpdate == (object)oldRentedItems ? null : oldRentedItems;
+          System.Collections.Generic.List<Shop.PurchasedItem >  newRentedItems = oldRentedItemsForUpdate == oldRentedItems ? null : oldRentedItems;
           if(newRentedItems != default(System.Collections.Generic.List<Shop.PurchasedItem >))
-            sirvivalData.RentedItems = (System.Collections.Generic.List<Shop.PurchasedItem >)newRentedItems;
+            sirvivalData.RentedItems = newRentedItems;
         }
         continue;
         case 20:
@@ -717,7 +697,6 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           int fieldNum = protoReader.FieldNumber;
           do
           {
-            System.Collections.Generic.List<Shop.PurchasedItem >  list = oldStolenItems;
             Shop.PurchasedItem item = default(Shop.PurchasedItem);
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
             try
@@ -728,11 +707,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
               ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
             }
-            list.Add(item);
+            oldStolenItems.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newStolenItems = (object)oldStolenItemsForUpdate == (object)oldStolenItems ? null : oldStolenItems;
+          System.Collections.Generic.List<Shop.PurchasedItem >  newStolenItems = oldStolenItemsForUpdate == oldStolenItems ? null : oldStolenItems;
           if(newStolenItems != default(System.Collections.Generic.List<Shop.PurchasedItem >))
-            sirvivalData.StolenItems = (System.Collections.Generic.List<Shop.PurchasedItem >)newStolenItems;
+            sirvivalData.StolenItems = newStolenItems;
         }
         continue;
         case 21:
@@ -746,7 +725,6 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           int fieldNum = protoReader.FieldNumber;
           do
           {
-            System.Collections.Generic.List<Shop.PurchasedItem >  list = oldAvailableRentItems;
             Shop.PurchasedItem item = default(Shop.PurchasedItem);
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
             try
@@ -757,11 +735,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
               ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
             }
-            list.Add(item);
+            oldAvailableRentItems.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newAvailableRentItems = (object)oldAvailableRentItemsForUpdate == (object)oldAvailableRentItems ? null : oldAvailableRentItems;
+          System.Collections.Generic.List<Shop.PurchasedItem >  newAvailableRentItems = oldAvailableRentItemsForUpdate == oldAvailableRentItems ? null : oldAvailableRentItems;
           if(newAvailableRentItems != default(System.Collections.Generic.List<Shop.PurchasedItem >))
-            sirvivalData.AvailableRentItems = (System.Collections.Generic.List<Shop.PurchasedItem >)newAvailableRentItems;
+            sirvivalData.AvailableRentItems = newAvailableRentItems;
         }
         continue;
         case 22:
@@ -775,7 +753,6 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           int fieldNum = protoReader.FieldNumber;
           do
           {
-            System.Collections.Generic.List<Shop.PurchasedItem >  list = oldAlwaysOnItems;
             Shop.PurchasedItem item = default(Shop.PurchasedItem);
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
             try
@@ -786,11 +763,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
               ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
             }
-            list.Add(item);
+            oldAlwaysOnItems.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newAlwaysOnItems = (object)oldAlwaysOnItemsForUpdate == (object)oldAlwaysOnItems ? null : oldAlwaysOnItems;
+          System.Collections.Generic.List<Shop.PurchasedItem >  newAlwaysOnItems = oldAlwaysOnItemsForUpdate == oldAlwaysOnItems ? null : oldAlwaysOnItems;
           if(newAlwaysOnItems != default(System.Collections.Generic.List<Shop.PurchasedItem >))
-            sirvivalData.AlwaysOnItems = (System.Collections.Generic.List<Shop.PurchasedItem >)newAlwaysOnItems;
+            sirvivalData.AlwaysOnItems = newAlwaysOnItems;
         }
         continue;
         case 23:
@@ -815,9 +792,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
               oldUnlockedItems.Add(protoReader.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
-          object newUnlockedItems = (object)oldUnlockedItemsForUpdate == (object)oldUnlockedItems ? null : oldUnlockedItems;
+          System.Collections.Generic.HashSet<System.Int32 >  newUnlockedItems = oldUnlockedItemsForUpdate == oldUnlockedItems ? null : oldUnlockedItems;
           if(newUnlockedItems != default(System.Collections.Generic.HashSet<System.Int32 >))
-            sirvivalData.UnlockedItems = (System.Collections.Generic.HashSet<System.Int32 >)newUnlockedItems;
+            sirvivalData.UnlockedItems = newUnlockedItems;
         }
         continue;
         case 24:
@@ -832,9 +809,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           do
             oldDamagedItemsSeen.Add(protoReader.ReadString());
           while(protoReader.TryReadFieldHeader(fieldNum));
-          object newDamagedItemsSeen = (object)oldDamagedItemsSeenForUpdate == (object)oldDamagedItemsSeen ? null : oldDamagedItemsSeen;
+          System.Collections.Generic.HashSet<System.String >  newDamagedItemsSeen = oldDamagedItemsSeenForUpdate == oldDamagedItemsSeen ? null : oldDamagedItemsSeen;
           if(newDamagedItemsSeen != default(System.Collections.Generic.HashSet<System.String >))
-            sirvivalData.DamagedItemsSeen = (System.Collections.Generic.HashSet<System.String >)newDamagedItemsSeen;
+            sirvivalData.DamagedItemsSeen = newDamagedItemsSeen;
         }
         continue;
         case 25:
@@ -849,9 +826,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           do
             oldSeenItemsDescriptions.Add(protoReader.ReadString());
           while(protoReader.TryReadFieldHeader(fieldNum));
-          object newSeenItemsDescriptions = (object)oldSeenItemsDescriptionsForUpdate == (object)oldSeenItemsDescriptions ? null : oldSeenItemsDescriptions;
+          System.Collections.Generic.HashSet<System.String >  newSeenItemsDescriptions = oldSeenItemsDescriptionsForUpdate == oldSeenItemsDescriptions ? null : oldSeenItemsDescriptions;
           if(newSeenItemsDescriptions != default(System.Collections.Generic.HashSet<System.String >))
-            sirvivalData.SeenItemsDescriptions = (System.Collections.Generic.HashSet<System.String >)newSeenItemsDescriptions;
+            sirvivalData.SeenItemsDescriptions = newSeenItemsDescriptions;
         }
         continue;
         case 26:
@@ -876,9 +853,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
               oldFoundItems.Add(protoReader.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
-          object newFoundItems = (object)oldFoundItemsForUpdate == (object)oldFoundItems ? null : oldFoundItems;
+          System.Collections.Generic.List<System.Int32 >  newFoundItems = oldFoundItemsForUpdate == oldFoundItems ? null : oldFoundItems;
           if(newFoundItems != default(System.Collections.Generic.List<System.Int32 >))
-            sirvivalData.FoundItems = (System.Collections.Generic.List<System.Int32 >)newFoundItems;
+            sirvivalData.FoundItems = newFoundItems;
         }
         continue;
         case 27:
@@ -923,9 +900,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           {
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
-          object newCurrentRepair = (object)oldCurrentRepairForUpdate == (object)oldCurrentRepair ? null : oldCurrentRepair;
+          RepairingItem newCurrentRepair = oldCurrentRepairForUpdate == oldCurrentRepair ? null : oldCurrentRepair;
           if(newCurrentRepair != default(RepairingItem))
-            sirvivalData.CurrentRepair = (RepairingItem)newCurrentRepair;
+            sirvivalData.CurrentRepair = newCurrentRepair;
         }
         continue;
         case 33:
@@ -940,9 +917,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           do
             oldCompletedAchievements.Add(protoReader.ReadString());
           while(protoReader.TryReadFieldHeader(fieldNum));
-          object newCompletedAchievements = (object)oldCompletedAchievementsForUpdate == (object)oldCompletedAchievements ? null : oldCompletedAchievements;
+          System.Collections.Generic.HashSet<System.String >  newCompletedAchievements = oldCompletedAchievementsForUpdate == oldCompletedAchievements ? null : oldCompletedAchievements;
           if(newCompletedAchievements != default(System.Collections.Generic.HashSet<System.String >))
-            sirvivalData.CompletedAchievements = (System.Collections.Generic.HashSet<System.String >)newCompletedAchievements;
+            sirvivalData.CompletedAchievements = newCompletedAchievements;
         }
         continue;
         case 34:
@@ -965,9 +942,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           {
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
-          object newCurrentBugabooSearch = (object)oldCurrentBugabooSearchForUpdate == (object)oldCurrentBugabooSearch ? null : oldCurrentBugabooSearch;
+          Shop.BugabooStealAction newCurrentBugabooSearch = oldCurrentBugabooSearchForUpdate == oldCurrentBugabooSearch ? null : oldCurrentBugabooSearch;
           if(newCurrentBugabooSearch != default(Shop.BugabooStealAction))
-            sirvivalData.CurrentBugabooSearch = (Shop.BugabooStealAction)newCurrentBugabooSearch;
+            sirvivalData.CurrentBugabooSearch = newCurrentBugabooSearch;
         }
         continue;
         case 36:
@@ -1088,9 +1065,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           }
           // If a Price already exists it is filled in place and kept. Only a newly created Price
           // is assigned.
-          object newPrice = (object)oldPriceForUpdate == (object)oldPrice ? null : oldPrice;
+          Shop.Price newPrice = oldPriceForUpdate == oldPrice ? null : oldPrice;
           if(newPrice != default(Shop.Price))
-            bugabooStealActionBag.Price = (Shop.Price)newPrice;
+            bugabooStealActionBag.Price = newPrice;
         }
         continue;
         case 5:
@@ -1113,9 +1090,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           {
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
-          object newItemReward = (object)oldItemRewardForUpdate == (object)oldItemReward ? null : oldItemReward;
+          Shop.PurchasedItem newItemReward = oldItemRewardForUpdate == oldItemReward ? null : oldItemReward;
           if(newItemReward != default(Shop.PurchasedItem))
-            bugabooStealActionBag.itemReward = (Shop.PurchasedItem)newItemReward;
+            bugabooStealActionBag.itemReward = newItemReward;
         }
         continue;
         case 7:
@@ -1133,9 +1110,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           {
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
-          object newMoneyReward = (object)oldMoneyRewardForUpdate == (object)oldMoneyReward ? null : oldMoneyReward;
+          Shop.Price newMoneyReward = oldMoneyRewardForUpdate == oldMoneyReward ? null : oldMoneyReward;
           if(newMoneyReward != default(Shop.Price))
-            bugabooStealActionBag.moneyReward = (Shop.Price)newMoneyReward;
+            bugabooStealActionBag.moneyReward = newMoneyReward;
         }
         continue;
         default:
@@ -1248,7 +1225,6 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           int fieldNum = protoReader.FieldNumber;
           do
           {
-            System.Collections.Generic.List<Shop.BugabooStealActionBag >  list = oldBagsForUpdate;
             Shop.BugabooStealActionBag item = default(Shop.BugabooStealActionBag);
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
             try
@@ -1259,19 +1235,18 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
               ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
             }
-            list.Add(item);
+            oldBagsForUpdate.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          Shop.BugabooStealActionBag[]  value = oldBags;
           // A null existing array counts as length 0, so nothing is copied in front of the new
           // bags.
-          int oldLength = value != default(Shop.BugabooStealActionBag[]) ? value.Length : 0;
+          int oldLength = oldBags != default(Shop.BugabooStealActionBag[]) ? oldBags.Length : 0;
           int count = oldBagsForUpdate.Count;
           Shop.BugabooStealActionBag[] newBags = new Shop.BugabooStealActionBag[oldLength + count];
           if(oldLength > 0)
             oldBags.CopyTo(newBags, 0);
           oldBagsForUpdate.CopyTo(newBags, oldLength);
           if(newBags != default(Shop.BugabooStealActionBag[]))
-            bugabooStealAction.Bags = (Shop.BugabooStealActionBag[])newBags;
+            bugabooStealAction.Bags = newBags;
         }
         continue;
         default:
@@ -1443,10 +1418,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<Shop.PurchasedItem >  enchantsID = purchasedItem.EnchantsID;
     if(enchantsID != default(System.Collections.Generic.List<Shop.PurchasedItem> ))
     {
-      System.Collections.Generic.List<Shop.PurchasedItem >  listInstance = enchantsID;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < enchantsID.Count; ++i)
       {
-        Shop.PurchasedItem local = (Shop.PurchasedItem)listInstance[i];
+        Shop.PurchasedItem local = enchantsID[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(local, protoWriter);
         Write(local, protoWriter);
@@ -1456,10 +1430,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<Shop.PurchasedItem >  permanentEnchantsID = purchasedItem.PermanentEnchantsID;
     if(permanentEnchantsID != default(System.Collections.Generic.List<Shop.PurchasedItem> ))
     {
-      System.Collections.Generic.List<Shop.PurchasedItem >  listInstance = permanentEnchantsID;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < permanentEnchantsID.Count; ++i)
       {
-        Shop.PurchasedItem local = (Shop.PurchasedItem)listInstance[i];
+        Shop.PurchasedItem local = permanentEnchantsID[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(local, protoWriter);
         Write(local, protoWriter);
@@ -1527,9 +1500,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           {
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
-          object newRented = (object)oldRentedForUpdate == (object)oldRented ? null : oldRented;
+          Shop.Rent newRented = oldRentedForUpdate == oldRented ? null : oldRented;
           if(newRented != default(Shop.Rent))
-            purchasedItem.Rented = (Shop.Rent)newRented;
+            purchasedItem.Rented = newRented;
         }
         continue;
         case 5:
@@ -1547,9 +1520,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           {
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
-          object newStolen = (object)oldStolenForUpdate == (object)oldStolen ? null : oldStolen;
+          Shop.Stolen newStolen = oldStolenForUpdate == oldStolen ? null : oldStolen;
           if(newStolen != default(Shop.Stolen))
-            purchasedItem.Stolen = (Shop.Stolen)newStolen;
+            purchasedItem.Stolen = newStolen;
         }
         continue;
         case 6:
@@ -1563,7 +1536,6 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           int fieldNum = protoReader.FieldNumber;
           do
           {
-            System.Collections.Generic.List<Shop.PurchasedItem >  list = oldEnchantsID;
             Shop.PurchasedItem item = default(Shop.PurchasedItem);
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
             try
@@ -1574,11 +1546,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
               ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
             }
-            list.Add(item);
+            oldEnchantsID.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newEnchantsID = (object)oldEnchantsIDForUpdate == (object)oldEnchantsID ? null : oldEnchantsID;
+          System.Collections.Generic.List<Shop.PurchasedItem >  newEnchantsID = oldEnchantsIDForUpdate == oldEnchantsID ? null : oldEnchantsID;
           if(newEnchantsID != default(System.Collections.Generic.List<Shop.PurchasedItem >))
-            purchasedItem.EnchantsID = (System.Collections.Generic.List<Shop.PurchasedItem >)newEnchantsID;
+            purchasedItem.EnchantsID = newEnchantsID;
         }
         continue;
         case 7:
@@ -1592,7 +1564,6 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           int fieldNum = protoReader.FieldNumber;
           do
           {
-            System.Collections.Generic.List<Shop.PurchasedItem >  list = oldPermanentEnchantsID;
             Shop.PurchasedItem item = default(Shop.PurchasedItem);
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
             try
@@ -1603,11 +1574,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
               ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
             }
-            list.Add(item);
+            oldPermanentEnchantsID.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newPermanentEnchantsID = (object)oldPermanentEnchantsIDForUpdate == (object)oldPermanentEnchantsID ? null : oldPermanentEnchantsID;
+          System.Collections.Generic.List<Shop.PurchasedItem >  newPermanentEnchantsID = oldPermanentEnchantsIDForUpdate == oldPermanentEnchantsID ? null : oldPermanentEnchantsID;
           if(newPermanentEnchantsID != default(System.Collections.Generic.List<Shop.PurchasedItem >))
-            purchasedItem.PermanentEnchantsID = (System.Collections.Generic.List<Shop.PurchasedItem >)newPermanentEnchantsID;
+            purchasedItem.PermanentEnchantsID = newPermanentEnchantsID;
         }
         continue;
         case 8:
@@ -1725,7 +1696,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
               break;
           }
           
-          price.Type = (Shop.Currency)type;
+          price.Type = type;
         }
         continue;
         case 2:
@@ -1827,8 +1798,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.Dictionary<System.String , System.Int32 >  interactedObjectsName = tileMapState.InteractedObjectsName;
     if(interactedObjectsName != default(System.Collections.Generic.Dictionary<System.String , System.Int32 >))
     {
-      System.Collections.Generic.Dictionary<System.String , System.Int32 >  dictInstance = interactedObjectsName;
-      foreach(System.Collections.Generic.KeyValuePair<System.String , System.Int32 > kvp in dictInstance)
+      foreach(System.Collections.Generic.KeyValuePair<System.String , System.Int32 > kvp in interactedObjectsName)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, protoWriter);
@@ -1839,8 +1809,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.Dictionary<System.String , System.Int32 >  interactedObjectsUUID = tileMapState.InteractedObjectsUUID;
     if(interactedObjectsUUID != default(System.Collections.Generic.Dictionary<System.String , System.Int32 >))
     {
-      System.Collections.Generic.Dictionary<System.String , System.Int32 >  dictInstance = interactedObjectsUUID;
-      foreach(System.Collections.Generic.KeyValuePair<System.String , System.Int32 > kvp in dictInstance)
+      foreach(System.Collections.Generic.KeyValuePair<System.String , System.Int32 > kvp in interactedObjectsUUID)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, protoWriter);
@@ -1851,8 +1820,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.HashSet<System.String >  ignoredObjectsUUID = tileMapState.IgnoredObjectsUUID;
     if(ignoredObjectsUUID != default(System.Collections.Generic.HashSet<System.String > ))
     {
-      System.Collections.Generic.HashSet<System.String >  hashSetInstance = ignoredObjectsUUID;
-      foreach(string s in hashSetInstance)
+      foreach(string s in ignoredObjectsUUID)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.ProtoWriter.WriteString(s, protoWriter);
@@ -1861,10 +1829,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     System.Collections.Generic.List<TileMapStat >  previousStats = tileMapState.PreviousStats;
     if(previousStats != default(System.Collections.Generic.List<TileMapStat> ))
     {
-      System.Collections.Generic.List<TileMapStat >  listInstance = previousStats;
-      for(int i = 0; i < listInstance.Count; ++i)
+      for(int i = 0; i < previousStats.Count; ++i)
       {
-        TileMapStat local = (TileMapStat)listInstance[i];
+        TileMapStat local = previousStats[i];
         ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(local, protoWriter);
         Write(local, protoWriter);
@@ -1913,9 +1880,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             }
             collection.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newInteractedObjectsName = (object)oldInteractedObjectsNameForUpdate == (object)oldInteractedObjectsName ? null : oldInteractedObjectsName;
+          System.Collections.Generic.Dictionary<System.String , System.Int32 >  newInteractedObjectsName = oldInteractedObjectsNameForUpdate == oldInteractedObjectsName ? null : oldInteractedObjectsName;
           if(newInteractedObjectsName != default(System.Collections.Generic.Dictionary<System.String , System.Int32 >))
-            tileMapState.InteractedObjectsName = (System.Collections.Generic.Dictionary<System.String , System.Int32 >)newInteractedObjectsName;
+            tileMapState.InteractedObjectsName = newInteractedObjectsName;
         }
         continue;
         case 4:
@@ -1942,9 +1909,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             }
             collection.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newInteractedObjectsUUID = (object)oldInteractedObjectsUUIDForUpdate == (object)oldInteractedObjectsUUID ? null : oldInteractedObjectsUUID;
+          System.Collections.Generic.Dictionary<System.String , System.Int32 >  newInteractedObjectsUUID = oldInteractedObjectsUUIDForUpdate == oldInteractedObjectsUUID ? null : oldInteractedObjectsUUID;
           if(newInteractedObjectsUUID != default(System.Collections.Generic.Dictionary<System.String , System.Int32 >))
-            tileMapState.InteractedObjectsUUID = (System.Collections.Generic.Dictionary<System.String , System.Int32 >)newInteractedObjectsUUID;
+            tileMapState.InteractedObjectsUUID = newInteractedObjectsUUID;
         }
         continue;
         case 5:
@@ -1959,9 +1926,9 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           do
             oldIgnoredObjectsUUID.Add(protoReader.ReadString());
           while(protoReader.TryReadFieldHeader(fieldNum));
-          object newIgnoredObjectsUUID = (object)oldIgnoredObjectsUUIDForUpdate == (object)oldIgnoredObjectsUUID ? null : oldIgnoredObjectsUUID;
+          System.Collections.Generic.HashSet<System.String >  newIgnoredObjectsUUID = oldIgnoredObjectsUUIDForUpdate == oldIgnoredObjectsUUID ? null : oldIgnoredObjectsUUID;
           if(newIgnoredObjectsUUID != default(System.Collections.Generic.HashSet<System.String >))
-            tileMapState.IgnoredObjectsUUID = (System.Collections.Generic.HashSet<System.String >)newIgnoredObjectsUUID;
+            tileMapState.IgnoredObjectsUUID = newIgnoredObjectsUUID;
         }
         continue;
         case 6:
@@ -1975,7 +1942,6 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           int fieldNum = protoReader.FieldNumber;
           do
           {
-            System.Collections.Generic.List<TileMapStat >  list = oldPreviousStats;
             TileMapStat item = default(TileMapStat);
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(protoReader);
             try
@@ -1986,11 +1952,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
             {
               ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
             }
-            list.Add(item);
+            oldPreviousStats.Add(item);
           } while(protoReader.TryReadFieldHeader(fieldNum));
-          object newPreviousStats = (object)oldPreviousStatsForUpdate == (object)oldPreviousStats ? null : oldPreviousStats;
+          System.Collections.Generic.List<TileMapStat >  newPreviousStats = oldPreviousStatsForUpdate == oldPreviousStats ? null : oldPreviousStats;
           if(newPreviousStats != default(System.Collections.Generic.List<TileMapStat >))
-            tileMapState.PreviousStats = (System.Collections.Generic.List<TileMapStat >)newPreviousStats;
+            tileMapState.PreviousStats = newPreviousStats;
         }
         continue;
         default:
@@ -2175,7 +2141,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           bool[] mapSpecific = new bool[list.Count];
           list.CopyTo(mapSpecific, 0);
           if(mapSpecific != default(bool[]))
-            tileMapStat.MapSpecific = (bool[])mapSpecific;
+            tileMapStat.MapSpecific = mapSpecific;
         }
         continue;
         case 12:
@@ -2312,11 +2278,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
           {
             ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
           }
-          object newB = (object)oldBForUpdate == (object)oldB ? null : oldB;
+          TileMapState newB = oldBForUpdate == oldB ? null : oldB;
           // The new state is only assigned when a fresh instance was created. An existing Value is
           // filled in place by Read.
           if(newB != default(TileMapState))
-            b = (TileMapState)newB;
+            b = newB;
           continue;
         default:
           protoReader.SkipField();
@@ -2388,7 +2354,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
   {
     // Returns -1 for a type that is not listed. Neither switch below has a case for -1, so such a
     // type is not handled here.
-    return ((System.Collections.IList)knownTypes).IndexOf(type);
+    return System.Array.IndexOf(knownTypes, type);
   }
   protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter protoWriter)
   {
@@ -2462,8 +2428,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     }
     case 13: // Shop.Currency
     {
-      // The boxed enum is unboxed through int before it is cast back to Currency.
-      Write((Shop.Currency)(int)value, protoWriter);
+      Write((Shop.Currency)value, protoWriter);
       break;
     }
     default:
@@ -2549,7 +2514,7 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
       // With nothing to merge into, Token is the starting value. Read overwrites it with the
       // stored number in any case.
       if (value == null) value = Shop.Currency.Token;
-      value = Read((Shop.Currency)(int)value, protoReader);  
+      value = Read((Shop.Currency)value, protoReader);  
       break;
     }
     default:
