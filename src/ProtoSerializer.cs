@@ -178,10 +178,10 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteString(s, protoWriter);
       }
     }
-    System.Collections.Generic.Dictionary<System.String , TileMapState >  States = sirvivalData.states;
-    if(States != default(System.Collections.Generic.Dictionary<System.String , TileMapState >))
+    System.Collections.Generic.Dictionary<System.String , TileMapState >  states = sirvivalData.states;
+    if(states != default(System.Collections.Generic.Dictionary<System.String , TileMapState >))
     {
-      foreach(System.Collections.Generic.KeyValuePair<System.String , TileMapState > kvp in States)
+      foreach(System.Collections.Generic.KeyValuePair<System.String , TileMapState > kvp in states)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.String, protoWriter);
         ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, protoWriter);
@@ -335,11 +335,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteString(s, protoWriter);
       }
     }
-    int j2 = sirvivalData.Version;
-    if(j2 != default(int))
+    num = sirvivalData.Version;
+    if(num != default(int))
     {
       ProtoBuf.ProtoWriter.WriteFieldHeader(34, ProtoBuf.WireType.Variant, protoWriter);
-      ProtoBuf.ProtoWriter.WriteInt32(j2, protoWriter);
+      ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
     }
     Shop.BugabooStealAction currentBugabooSearch = sirvivalData.CurrentBugabooSearch;
     if(currentBugabooSearch != default(Shop.BugabooStealAction))
@@ -1380,11 +1380,11 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
   {
     if(purchasedItem.GetType() != typeof(Shop.PurchasedItem))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Shop.PurchasedItem), purchasedItem.GetType());
-    string uUID = purchasedItem.UUID;
-    if(uUID != default(string))
+    string uuid = purchasedItem.UUID;
+    if(uuid != default(string))
     {
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, protoWriter);
-      ProtoBuf.ProtoWriter.WriteString(uUID, protoWriter);
+      ProtoBuf.ProtoWriter.WriteString(uuid, protoWriter);
     }
     int num;
     num = purchasedItem.ItemID;
@@ -1642,12 +1642,12 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
         break;
     }
     
-    int num4;
-    num4 = price.Amount;
-    if(num4 != default(int))
+    int amount;
+    amount = price.Amount;
+    if(amount != default(int))
     {
       ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
-      ProtoBuf.ProtoWriter.WriteInt32(num4, protoWriter);
+      ProtoBuf.ProtoWriter.WriteInt32(amount, protoWriter);
     }
     string realPriceID;
     realPriceID = price.RealPriceID;
@@ -1724,12 +1724,12 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
   {
     if(repairingItem.GetType() != typeof(RepairingItem))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairingItem), repairingItem.GetType());
-    string iD;
-    iD = repairingItem.ID;
-    if(iD != default(string))
+    string id;
+    id = repairingItem.ID;
+    if(id != default(string))
     {
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, protoWriter);
-      ProtoBuf.ProtoWriter.WriteString(iD, protoWriter);
+      ProtoBuf.ProtoWriter.WriteString(id, protoWriter);
     }
     bool flag;
     flag = repairingItem.ReEquip;
@@ -2043,8 +2043,8 @@ public sealed class ProtoSerializer : ProtoBuf.Meta.TypeModel
     if(mapSpecific != default(bool[]))
     {
       // Every flag is written as its own field 11, with no packing.
-      int num4 = mapSpecific.Length;
-      for(int i = 0; i < num4; ++i)
+      int length = mapSpecific.Length;
+      for(int i = 0; i < length; ++i)
       {
         bool val = mapSpecific[i];
         // Every element is written, false ones included. Because of that, the array length and
